@@ -1,0 +1,10 @@
+using System.Windows;
+using System.Windows.Controls;
+using HibernatingRhinos.Profiler.Client.Infrastructure;
+
+namespace HibernatingRhinos.Profiler.Client.Shell
+{
+	public partial class NavigatorView : UserControl
+	{
+	}
+}
