@@ -6,5 +6,9 @@ namespace HibernatingRhinos.Profiler.Client.Shell
 {
 	public partial class NavigatorView : UserControl
 	{
+		public NavigatorView()
+		{
+			InitializeComponent();
+		}
 	}
 }

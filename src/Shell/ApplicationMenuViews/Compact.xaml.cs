@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using HibernatingRhinos.Profiler.Client.Properties;
 
 namespace HibernatingRhinos.Profiler.Client.Shell.ApplicationMenuViews
 {

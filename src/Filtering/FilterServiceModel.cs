@@ -1,0 +1,6 @@
+namespace HibernatingRhinos.Profiler.Client.Filtering
+{
+    public class FilterServiceModel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace HibernatingRhinos.Profiler.Client.Infrastructure
+{
+    public interface INavigateItems
+    {
+        void NextItem();
+        void PreviousItem();
+    }
+}

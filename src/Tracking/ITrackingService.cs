@@ -1,0 +1,6 @@
+namespace HibernatingRhinos.Profiler.Client.Tracking
+{
+    public interface ITrackingService
+    {
+    }
+}
