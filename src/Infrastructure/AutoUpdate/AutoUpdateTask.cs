@@ -107,7 +107,6 @@ namespace HibernatingRhinos.Profiler.Client.Infrastructure.AutoUpdate
         {
             if (filesList == null)
                 yield break;
-            var currentDirectory = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
             foreach (var file in filesList)
             {
                 yield return new KeyValuePair<string, object>(file,
